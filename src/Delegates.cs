@@ -1,0 +1,5 @@
+namespace IBridge
+{
+    /// <summary> Delegate </summary>
+    public delegate void DVoid();
+}
