@@ -306,7 +306,7 @@ namespace IBridge
 
             // For a soil type or point not covered here, afTableLine stays all zeros, so the
             // factor and Kh come out as 0.
-            if (m_oBackfill.m_eSoilType == ESoilType.SandOrAdmix)
+            if (m_oBackfill.m_eSoilType == ESoilType.Sand)
             {
                 #region Faktory A
                 if (ePoint == EPoint.p1)

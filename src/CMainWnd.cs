@@ -1919,6 +1919,8 @@ if( m_oData.AActAbutResIsUpToDate )
 private void MgrbGraphUpdate() {
 MSetDoubleBuff();
 m_oData.MDrawActGraphKh(m_oBitmapKh, Color.Transparent);
+// Drawing into the background bitmap does not repaint the box by itself.
+pcbGraphKh.Invalidate();
 }
 //#######################################################################
 //#######################################################################
@@ -2054,6 +2056,7 @@ if( m_oData.AActFootResIsUpToDate )
 private void MgrbSchemeUpdate() {
 MSetDoubleBuff();
 m_oData.MDrawFootScheme(m_oBitmapFoot, Color.Transparent);
+pcbFooting.Invalidate();
 }
 //#######################################################################
 //#######################################################################

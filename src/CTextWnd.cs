@@ -327,11 +327,11 @@ namespace IBridge
         }
 
         /// <summary>
-        /// Coarse-grained backfill cites table B.1. Every other backfill type falls to B.2.
+        /// Sand backfill cites table B.1. Every other backfill type falls to B.2.
         /// </summary>
         public string MGetTabBString()
         {
-            if (this.m_oData.AActBackSoilType == EActBackSoilType.CoarseGrained)
+            if (this.m_oData.AActBackSoilType == ESoilType.Sand)
             {
                 return "(Tab. B.1)";
             }
@@ -1166,8 +1166,12 @@ namespace IBridge
         /// </summary>
         private void mniFilePreview_Click(object sender, EventArgs e)
         {
+            var oController = this.prdPrintDocument.PrintController;
             this.dlgPrintPreview.Document = this.prdPrintDocument;
             this.dlgPrintPreview.ShowDialog(this);
+            // Mono's preview leaves its own controller on the document, so a later Print would
+            // only render to the preview again.
+            this.prdPrintDocument.PrintController = oController;
         }
 
         /// <summary>

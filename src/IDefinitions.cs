@@ -4,59 +4,6 @@ using System.Runtime.Serialization;
 
 namespace IBridge
 {
-    public enum ESoilClass
-    {
-        SW,
-        SP,
-        SF,
-        SM,
-        SC,
-        GW,
-        GP,
-        GF,
-        GM,
-        GC,
-        MGe,
-        CGe,
-        MSe,
-        CSe,
-        MLMIe,
-        CLCIe,
-        MGt,
-        CGt,
-        MSt,
-        CSt,
-        MLMIt,
-        CLCIt
-    }
-
-    public enum EDirection
-    {
-        Z,
-        X
-    }
-
-    public enum EFactor
-    {
-        K,
-        L,
-        M,
-        N,
-        P,
-        Q,
-        R,
-        S,
-        T,
-        U
-    }
-
-    public enum EFzBound
-    {
-        Fz1,
-        Fz2,
-        Fz3
-    }
-
     [Serializable]
     public class CFooting:ISerializable
     {
