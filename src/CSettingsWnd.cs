@@ -75,33 +75,33 @@ namespace IBridge
             this.cbxLanguage.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbxLanguage.Location = new System.Drawing.Point(130, 12);
             this.cbxLanguage.Name = "cbxLanguage";
-            this.cbxLanguage.Size = new System.Drawing.Size(140, 21);
+            this.cbxLanguage.Size = new System.Drawing.Size(180, 21);
             // 
             // chbInterRes
             // 
             this.chbInterRes.Location = new System.Drawing.Point(12, 45);
             this.chbInterRes.Name = "chbInterRes";
-            this.chbInterRes.Size = new System.Drawing.Size(260, 20);
+            this.chbInterRes.Size = new System.Drawing.Size(300, 20);
             this.chbInterRes.Text = "Print Intermediate Results";
             // 
             // chbFootVertRes
             // 
             this.chbFootVertRes.Location = new System.Drawing.Point(12, 70);
             this.chbFootVertRes.Name = "chbFootVertRes";
-            this.chbFootVertRes.Size = new System.Drawing.Size(260, 20);
+            this.chbFootVertRes.Size = new System.Drawing.Size(300, 20);
             this.chbFootVertRes.Text = "Print Footing Results in Vertical Direction";
             // 
             // chbFootHorRes
             // 
             this.chbFootHorRes.Location = new System.Drawing.Point(12, 95);
             this.chbFootHorRes.Name = "chbFootHorRes";
-            this.chbFootHorRes.Size = new System.Drawing.Size(260, 20);
+            this.chbFootHorRes.Size = new System.Drawing.Size(300, 20);
             this.chbFootHorRes.Text = "Print Footing Results in Horizontal Direction";
             // 
             // btnOK
             // 
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOK.Location = new System.Drawing.Point(114, 130);
+            this.btnOK.Location = new System.Drawing.Point(154, 130);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.Text = "OK";
@@ -110,7 +110,7 @@ namespace IBridge
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(195, 130);
+            this.btnCancel.Location = new System.Drawing.Point(235, 130);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.Text = "Cancel";
@@ -119,7 +119,7 @@ namespace IBridge
             // 
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(284, 165);
+            this.ClientSize = new System.Drawing.Size(324, 165);
             this.Controls.Add(this.lblLanguage);
             this.Controls.Add(this.cbxLanguage);
             this.Controls.Add(this.chbInterRes);

@@ -46,8 +46,30 @@ namespace IBridge.Tests
             {
                 s_evWork.WaitOne();
                 s_oError = null;
+                string sUnanswered = null;
+                var oSeen = new System.Collections.Generic.Dictionary<Form, DateTime>();
+                // A modal window that no answer takes within three seconds is closed, so a failing
+                // test never blocks the ones after it.
+                var oWatchdog = new System.Windows.Forms.Timer { Interval = 500 };
+                oWatchdog.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(o => o.Visible && o.Modal).ToList())
+                    {
+                        if (!oSeen.ContainsKey(f))
+                            oSeen[f] = DateTime.Now;
+                        else if ((DateTime.Now - oSeen[f]).TotalSeconds > 3)
+                        {
+                            sUnanswered = sUnanswered ?? f.GetType().Name + " \"" + f.Text + "\"";
+                            f.Close();
+                        }
+                    }
+                };
+                oWatchdog.Start();
                 try { s_oWork(); }
                 catch (Exception e) { s_oError = e; }
+                oWatchdog.Dispose();
+                if (sUnanswered != null && s_oError == null)
+                    s_oError = new Exception("unanswered window " + sUnanswered);
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     f.Dispose();
                 s_evDone.Set();
