@@ -1053,6 +1053,7 @@ private void InitializeComponent() {
 	this.grdSubSoil.Size = new System.Drawing.Size(630, 140);
 	this.grdSubSoil.TabIndex = 8;
 	this.grdSubSoil.MouseDown += new System.Windows.Forms.MouseEventHandler(this.grdSubSoil_MouseDown);
+	this.grdSubSoil.MouseClick += new System.Windows.Forms.MouseEventHandler(this.grdSubSoil_MouseClick);
 	this.grdSubSoil.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.Mgrd_CellBeginEdit);
 	this.grdSubSoil.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.MgrdNumValidated);
 	this.grdSubSoil.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.MgrdNumValidating);
@@ -2729,6 +2730,18 @@ if( e.Button == MouseButtons.Right && iRow <= m_oData.AActLayersCount    ) {
 	// top.
 	mncRowHeader.Show(grdSubSoil, e.X,
 		e.Y + iRowHeight * (iRow + 1) - grdSubSoil.VerticalScrollingOffset);
+	}
+}
+
+// Mono's DataGridView raises no RowHeaderMouseClick, but raises MouseClick for every click, so a row
+// header hit is handed on from here with Y relative to the header cell. The .NET Framework raises
+// RowHeaderMouseClick and no MouseClick for a hit on a header, so the handler runs once either way.
+private void grdSubSoil_MouseClick(object sender, MouseEventArgs e) {
+DataGridView.HitTestInfo oHit = grdSubSoil.HitTest(e.X, e.Y);
+if( oHit.Type == DataGridViewHitTestType.RowHeader ) {
+	Rectangle rcHeader = grdSubSoil.GetCellDisplayRectangle(-1, oHit.RowIndex, false);
+	grdSubSoil_RowHeaderMouseClick(sender, new DataGridViewCellMouseEventArgs(-1, oHit.RowIndex,
+		e.X - rcHeader.X, e.Y - rcHeader.Y, e));
 	}
 }
 //#######################################################################

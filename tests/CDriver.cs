@@ -125,14 +125,19 @@ namespace IBridge.Tests
             CUi.Pump();
         }
 
-        /// <summary> Right click on the row header, then the menu item </summary>
+        /// <summary> Right click on the row header (the grid's own mouse down, up and click there), then the menu item </summary>
         public void LayerMenu(int iRow, string sItem)
         {
             DataGridView grd = Get<DataGridView>("grdSubSoil");
-            var e = new DataGridViewCellMouseEventArgs(-1, iRow, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
-            typeof(DataGridView).GetMethod("OnRowHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(grd, new object[] { e });
-            CUi.Field<ContextMenuStrip>(Wnd, "mncRowHeader").Items[sItem].PerformClick();
+            System.Drawing.Rectangle rc = grd.GetCellDisplayRectangle(-1, iRow, false);
+            var e = new MouseEventArgs(MouseButtons.Right, 1, rc.X + 5, rc.Y + 5, 0);
+            foreach (string sMethod in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(sMethod, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance,
+                    null, new[] { typeof(MouseEventArgs) }, null).Invoke(grd, new object[] { e });
+            ContextMenuStrip mnc = CUi.Field<ContextMenuStrip>(Wnd, "mncRowHeader");
+            if (!mnc.Visible || !mnc.Items[sItem].Available)
+                throw new InvalidOperationException(sItem + " is not offered on row " + iRow);
+            mnc.Items[sItem].PerformClick();
             CUi.Pump();
         }
 

@@ -121,6 +121,7 @@ namespace IBridge.Tests
                 d.LayerMenu(0, "mniDeleteLayer");
                 Assert.Equal(new object[] { "SW", "SP", "" }, new[] { grd[0, 0].Value, grd[0, 1].Value, grd[0, 2].Value });
                 Assert.Equal("8.000", grd[6, 1].Value);
+                Assert.Throws<System.InvalidOperationException>(() => d.LayerMenu(2, "mniDeleteLayer"));
             });
         }
 
