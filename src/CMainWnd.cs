@@ -2733,12 +2733,12 @@ if( e.Button == MouseButtons.Right && iRow <= m_oData.AActLayersCount    ) {
 	}
 }
 
-// Mono's DataGridView raises no RowHeaderMouseClick, but raises MouseClick for every click, so a row
-// header hit is handed on from here with Y relative to the header cell. The .NET Framework raises
-// RowHeaderMouseClick and no MouseClick for a hit on a header, so the handler runs once either way.
+// Mono's DataGridView raises MouseClick but no RowHeaderMouseClick, so on Mono a row header hit is
+// handed on from here with Y relative to the header cell. The .NET Framework raises both for one
+// click, so the hand-on is for Mono only.
 private void grdSubSoil_MouseClick(object sender, MouseEventArgs e) {
 DataGridView.HitTestInfo oHit = grdSubSoil.HitTest(e.X, e.Y);
-if( oHit.Type == DataGridViewHitTestType.RowHeader ) {
+if( oHit.Type == DataGridViewHitTestType.RowHeader && Type.GetType("Mono.Runtime") != null ) {
 	Rectangle rcHeader = grdSubSoil.GetCellDisplayRectangle(-1, oHit.RowIndex, false);
 	grdSubSoil_RowHeaderMouseClick(sender, new DataGridViewCellMouseEventArgs(-1, oHit.RowIndex,
 		e.X - rcHeader.X, e.Y - rcHeader.Y, e));
