@@ -533,7 +533,7 @@ namespace IBridge
             Pen penKhTrapz = new Pen(System.Drawing.Color.Black, 3.0F);
             penAxes.DashStyle = DashStyle.Solid;
             Pen penKhRest = new Pen(System.Drawing.Color.Black, 1.0F);
-            Pen penKhRestDash = penKhRest;
+            Pen penKhRestDash = new Pen(System.Drawing.Color.Black, 1.0F);
             penKhRestDash.DashPattern = new float[] { 5, 5 };
 
             //points for axes

@@ -1702,8 +1702,18 @@ DialogResult oDialogResult = dlgSaveAs.ShowDialog();
 if( oDialogResult == DialogResult.Cancel )
 	return false;
 
+// The file holds its own path, so the path is set before the write and put back if it fails.
+string   sOldPathAndFileName    = m_oData.APathAndFileName;
 m_oData.APathAndFileName    = dlgSaveAs.FileName;
-CMethods.Serialize(m_oData.APathAndFileName, m_oData.AFile);
+try {
+	CMethods.Serialize(m_oData.APathAndFileName, m_oData.AFile);
+}
+catch( Exception ex ) when( ex is IOException || ex is UnauthorizedAccessException ) {
+	m_oData.APathAndFileName    = sOldPathAndFileName;
+	MessageBox.Show("Error saving file", "Error",
+		MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+	return false;
+}
 
 return true;
 }
@@ -1715,7 +1725,14 @@ public bool MTrySave() {
 if( m_oData.APathAndFileName == "Project1" )
 	return MTrySaveAs();
 
-CMethods.Serialize(m_oData.APathAndFileName, m_oData.AFile);
+try {
+	CMethods.Serialize(m_oData.APathAndFileName, m_oData.AFile);
+}
+catch( Exception ex ) when( ex is IOException || ex is UnauthorizedAccessException ) {
+	MessageBox.Show("Error saving file", "Error",
+		MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+	return false;
+}
 return true;
 }
 //##################################################################################

@@ -271,6 +271,7 @@ namespace IBridge
             Clipboard.SetImage(bm);
             this.ertbDoc.Paste();
             Clipboard.Clear();
+            bm.Dispose();
 
             // Moves the caret back to the start and scrolls there, so the window opens at the
             // title rather than at the chart.
@@ -1119,9 +1120,9 @@ namespace IBridge
         }
 
         /// <summary>
-        /// Returns false when the dialog is cancelled. Any other result writes the file. m_bIsSaved
-        /// is set only after SaveFile returns, so a failed write leaves the next Save asking for a
-        /// name again.
+        /// Returns false when the dialog is cancelled or the file can't be written (a message
+        /// says so). Any other result writes the file. m_bIsSaved is set only after SaveFile
+        /// returns, so a failed write leaves the next Save asking for a name again.
         /// </summary>
         public Boolean MTrySaveAs()
         {
@@ -1130,14 +1131,22 @@ namespace IBridge
             {
                 return false;
             }
-            this.ertbDoc.SaveFile(this.dlgSaveAs.FileName, RichTextBoxStreamType.RichText);
+            try
+            {
+                this.ertbDoc.SaveFile(this.dlgSaveAs.FileName, RichTextBoxStreamType.RichText);
+            }
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
+            {
+                MessageBox.Show("Error saving file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
+            }
             this.m_bIsSaved = true;
             return true;
         }
 
         /// <summary>
         /// The first Save goes through Save As. Later saves overwrite the file name last chosen in
-        /// dlgSaveAs without asking.
+        /// dlgSaveAs without asking; a file that can't be written gives a message and false.
         /// </summary>
         public Boolean MTrySave()
         {
@@ -1145,7 +1154,15 @@ namespace IBridge
             {
                 return this.MTrySaveAs();
             }
-            this.ertbDoc.SaveFile(this.dlgSaveAs.FileName, RichTextBoxStreamType.RichText);
+            try
+            {
+                this.ertbDoc.SaveFile(this.dlgSaveAs.FileName, RichTextBoxStreamType.RichText);
+            }
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
+            {
+                MessageBox.Show("Error saving file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
+            }
             return true;
         }
 

@@ -133,8 +133,12 @@ namespace IBridge.Tests
 
                 d.Click("btnDelFoot");
                 Assert.Equal(new object[] { "F2" }, cmb.Items.Cast<object>());
+                // The scheme box shows the change: it is repainted.
+                int iPaints = 0;
+                d.Get<PictureBox>("pcbFooting").Paint += (s, e) => iPaints++;
                 d.TreeMenu("Footings", "mniDeleteAllFootings");
                 Assert.Empty(cmb.Items);
+                Assert.True(iPaints > 0);
             });
         }
     }

@@ -49,7 +49,11 @@ namespace IBridge.Tests
                 d.Type("tbxHa", "2.5");
                 d.Type("tbxUb", "5");
                 d.Type("tbxEdef", "100");
+                // The box shows the new graph: Calculate repaints it.
+                int iPaints = 0;
+                d.Get<PictureBox>("pcbGraphKh").Paint += (s, e) => iPaints++;
                 d.Click("btnCalcAbut");
+                Assert.True(iPaints > 0);
                 Assert.Equal("Combination", d.Get<TextBox>("tbxDisplMode").Text);
                 Assert.Equal("10.850", d.Get<TextBox>("tbxKh1").Text);
                 Assert.Equal("25.092", d.Get<TextBox>("tbxKh2").Text);

@@ -26,6 +26,10 @@ namespace IBridge.Tests
                 d.Click("btnCalcFoot");
                 CUi.Answer(() => d.Menu("mniFileSaveAs"), CUi.File(sPath));
                 Assert.True(File.Exists(sPath));
+                // A file that another program holds can't be written: a message, and the project stays open.
+                using (new FileStream(sPath, FileMode.Open, FileAccess.Read, FileShare.None))
+                    CUi.Answer(() => d.Menu("mniFileClose"), CUi.Msg("Save Changes in", "Yes"), CUi.Msg("Error saving file", "OK"));
+                Assert.True(d.Get<TabControl>("tcoMain").Visible);
 
                 // Save writes to the same file again, without a dialog.
                 d.Page(0);

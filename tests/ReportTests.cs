@@ -137,6 +137,8 @@ namespace IBridge.Tests
                     oLoaded.LoadFile(sRtf, RichTextBoxStreamType.RichText);
                     Assert.Contains("Checked", oLoaded.Text);
                     Assert.Equal(ertb.Text.TrimEnd(), oLoaded.Text.TrimEnd());
+                    using (new FileStream(sRtf, FileMode.Open, FileAccess.Read, FileShare.None))
+                        CUi.Answer(() => MMenu(w, "mniFileSave"), CUi.Msg("Error saving file", "OK"));
                     MMenu(w, "mniFileExit");
                     Assert.False(w.Visible);
                 });
