@@ -1705,13 +1705,8 @@ if( oDialogResult == DialogResult.Cancel )
 // The file holds its own path, so the path is set before the write and put back if it fails.
 string   sOldPathAndFileName    = m_oData.APathAndFileName;
 m_oData.APathAndFileName    = dlgSaveAs.FileName;
-try {
-	CMethods.Serialize(m_oData.APathAndFileName, m_oData.AFile);
-}
-catch( Exception ex ) when( ex is IOException || ex is UnauthorizedAccessException ) {
+if( !CMethods.STryWrite(() => CMethods.Serialize(m_oData.APathAndFileName, m_oData.AFile)) ) {
 	m_oData.APathAndFileName    = sOldPathAndFileName;
-	MessageBox.Show("Error saving file", "Error",
-		MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 	return false;
 }
 
@@ -1725,15 +1720,7 @@ public bool MTrySave() {
 if( m_oData.APathAndFileName == "Project1" )
 	return MTrySaveAs();
 
-try {
-	CMethods.Serialize(m_oData.APathAndFileName, m_oData.AFile);
-}
-catch( Exception ex ) when( ex is IOException || ex is UnauthorizedAccessException ) {
-	MessageBox.Show("Error saving file", "Error",
-		MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-	return false;
-}
-return true;
+return CMethods.STryWrite(() => CMethods.Serialize(m_oData.APathAndFileName, m_oData.AFile));
 }
 //##################################################################################
 //##################################################################################

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Globalization;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
 
 namespace IBridge
 {
@@ -32,6 +33,24 @@ namespace IBridge
             {
                 BinaryFormatter oFormatter = new BinaryFormatter();
                 return (CFile)oFormatter.Deserialize(oStream);
+            }
+        }
+
+        /// <summary>
+        /// Runs a write to a file. A file that can't be written (held by another program,
+        /// read-only) gives the "Error saving file" message and false.
+        /// </summary>
+        public static bool STryWrite(Action oWrite)
+        {
+            try
+            {
+                oWrite();
+                return true;
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                MessageBox.Show("Error saving file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
             }
         }
 

@@ -1131,13 +1131,8 @@ namespace IBridge
             {
                 return false;
             }
-            try
+            if (!CMethods.STryWrite(() => this.ertbDoc.SaveFile(this.dlgSaveAs.FileName, RichTextBoxStreamType.RichText)))
             {
-                this.ertbDoc.SaveFile(this.dlgSaveAs.FileName, RichTextBoxStreamType.RichText);
-            }
-            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
-            {
-                MessageBox.Show("Error saving file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
             this.m_bIsSaved = true;
@@ -1154,16 +1149,7 @@ namespace IBridge
             {
                 return this.MTrySaveAs();
             }
-            try
-            {
-                this.ertbDoc.SaveFile(this.dlgSaveAs.FileName, RichTextBoxStreamType.RichText);
-            }
-            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
-            {
-                MessageBox.Show("Error saving file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return false;
-            }
-            return true;
+            return CMethods.STryWrite(() => this.ertbDoc.SaveFile(this.dlgSaveAs.FileName, RichTextBoxStreamType.RichText));
         }
 
         /// <summary>
