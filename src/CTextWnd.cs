@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -82,48 +81,42 @@ namespace IBridge
             var sAbutName = this.m_oData.AActAbutName;
             // "F3" with the invariant culture always writes a point and three decimals, whatever
             // the Windows locale. For example, 2.5 becomes "2.500", never "2,500".
-            var s1 = this.m_oData.AActHa.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s2 = this.m_oData.MGetActUtString();
-            var s3 = this.m_oData.MGetActUbString();
-            var s4 = this.MGetSoilTypeString();
-            var s5 = this.m_oData.MGetActBackSoilTypeString();
-            var s6 = this.m_oData.AActBackEdef.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s7 = this.m_oData.MGetActDisplModeString();
-            var s8 = this.m_oData.MGetActKh1String();
-            var s9 = this.m_oData.MGetActKh2String();
-            var s10 = this.m_oData.MGetActKh3String();
-            var s11 = this.m_oData.MGetActZ2String();
-            var s12 = this.m_oData.AActAbutRes.m_fA1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s13 = this.m_oData.AActAbutRes.m_fB1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s14 = this.m_oData.AActAbutRes.m_fC1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s15 = this.m_oData.AActAbutRes.m_fD1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s16 = this.m_oData.AActAbutRes.m_fA2.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s17 = this.m_oData.AActAbutRes.m_fB2.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s18 = this.m_oData.AActAbutRes.m_fC2.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s19 = this.m_oData.AActAbutRes.m_fD2.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s20 = this.m_oData.AActAbutRes.m_fA3.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s21 = this.m_oData.AActAbutRes.m_fB3.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s22 = this.m_oData.AActAbutRes.m_fC3.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s23 = this.m_oData.AActAbutRes.m_fD3.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s24 = this.m_oData.AActAbutRes.m_fAz.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s25 = this.m_oData.AActAbutRes.m_fBz.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s26 = this.m_oData.AActAbutRes.m_fCz.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s27 = this.m_oData.AActAbutRes.m_fDz.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s28 = this.m_oData.AActAbutRes.m_fKh2T.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s29 = this.m_oData.AActAbutRes.m_fKh2M.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s30 = this.m_oData.AActAbutRes.m_fKh2R.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s31 = this.m_oData.AActAbutRes.m_fKh3T.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s32 = this.m_oData.AActAbutRes.m_fKh3M.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var s33 = this.m_oData.AActAbutRes.m_fKh3R.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
-            var tabB = this.MGetTabBString();
-            var P2EqNo = this.MGetPoint2EqNoString();
-            var P3EqNo = this.MGetPoint3EqNoSrting();
-            var P2 = this.MGetPoint2Str();
-            var P3 = this.MGetPoint3Str();
+            var sHa = this.m_oData.AActHa.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sUt = this.m_oData.MGetActUtString();
+            var sUb = this.m_oData.MGetActUbString();
+            var sSoilType = this.MGetSoilTypeString();
+            var sEdef = this.m_oData.AActBackEdef.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sKh1 = this.m_oData.MGetActKh1String();
+            var sKh2 = this.m_oData.MGetActKh2String();
+            var sKh3 = this.m_oData.MGetActKh3String();
+            var sZ2 = this.m_oData.MGetActZ2String();
+            var sA1 = this.m_oData.AActAbutRes.m_fA1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sB1 = this.m_oData.AActAbutRes.m_fB1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sC1 = this.m_oData.AActAbutRes.m_fC1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sD1 = this.m_oData.AActAbutRes.m_fD1.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sA2 = this.m_oData.AActAbutRes.m_fA2.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sB2 = this.m_oData.AActAbutRes.m_fB2.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sC2 = this.m_oData.AActAbutRes.m_fC2.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sD2 = this.m_oData.AActAbutRes.m_fD2.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sA3 = this.m_oData.AActAbutRes.m_fA3.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sB3 = this.m_oData.AActAbutRes.m_fB3.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sC3 = this.m_oData.AActAbutRes.m_fC3.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sD3 = this.m_oData.AActAbutRes.m_fD3.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sAz = this.m_oData.AActAbutRes.m_fAz.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sBz = this.m_oData.AActAbutRes.m_fBz.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sCz = this.m_oData.AActAbutRes.m_fCz.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sDz = this.m_oData.AActAbutRes.m_fDz.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sKh2T = this.m_oData.AActAbutRes.m_fKh2T.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sKh2M = this.m_oData.AActAbutRes.m_fKh2M.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sKh2R = this.m_oData.AActAbutRes.m_fKh2R.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sKh3T = this.m_oData.AActAbutRes.m_fKh3T.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sKh3M = this.m_oData.AActAbutRes.m_fKh3M.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sKh3R = this.m_oData.AActAbutRes.m_fKh3R.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
+            var sTabB = this.MGetTabBString();
 
             //Popisky pro vypis:
             // Nazvy
-            var sABUTMENT_SETTLEMENT_MODULI_ADJUSTMENT_EXPLANATION = this.MGetString("Distribution of Moduli of Subgrde Reaction on Abutment");
+            var sABUTMENT_MODULI_DISTRIBUTION = this.MGetString("Distribution of Moduli of Subgrde Reaction on Abutment");
             var sPROJECT = this.MGetString("Project");
             var sABUTMENT = this.MGetString("Abutment");
             var sABUTMENT_DATA = this.MGetString("Abutment Data");
@@ -138,7 +131,7 @@ namespace IBridge
             var sMODULI = this.MGetString("Moduli");
             var sEQ = this.MGetString("Eq");
             var sDEPTH = this.MGetString("Depth");
-            var sABUTMENT_DISPLACEMENT_EXPLANATION = this.MGetString("Distribution of Moduli");
+            var sMODULI_DISTRIBUTION = this.MGetString("Distribution of Moduli");
             var sFIG = this.MGetString("Fig");
 
 
@@ -146,7 +139,7 @@ namespace IBridge
             // Tisk
             this.ertbDoc.SelectionFont = _oFontArial12Bold;
             this.ertbDoc.SelectionAlignment = HorizontalAlignment.Left;
-            this.ertbDoc.AppendText(sABUTMENT_SETTLEMENT_MODULI_ADJUSTMENT_EXPLANATION + "\n");
+            this.ertbDoc.AppendText(sABUTMENT_MODULI_DISTRIBUTION + "\n");
             this.ertbDoc.AppendText("\n");
             // SelectionTabs and SelectionFont take effect for the text appended after them. Tab
             // stops are in pixels, and 145 puts the values after "Project:" and "Abutment:" in one
@@ -161,14 +154,14 @@ namespace IBridge
 
             this.ertbDoc.SelectionFont = _oFontArial10Bold;
             this.ertbDoc.AppendText(sABUTMENT_DATA + "\n");
-            this.ertbDoc.AppendText(sABUTMENT_HEIGHT + ":\tHa = " + s1 + " m\n");
-            this.ertbDoc.AppendText(sDISPLACEMENT_TOP + ":\tUt = " + s2 + " mm\n");
-            this.ertbDoc.AppendText(sDISPLACEMENT_BOTTOM + ":\tUb = " + s3 + " mm\n");
+            this.ertbDoc.AppendText(sABUTMENT_HEIGHT + ":\tHa = " + sHa + " m\n");
+            this.ertbDoc.AppendText(sDISPLACEMENT_TOP + ":\tUt = " + sUt + " mm\n");
+            this.ertbDoc.AppendText(sDISPLACEMENT_BOTTOM + ":\tUb = " + sUb + " mm\n");
             this.ertbDoc.AppendText("\n");
             this.ertbDoc.SelectionFont = _oFontArial10Bold;
             this.ertbDoc.AppendText(sBACKFILL + "\n");
-            this.ertbDoc.AppendText(sSOIL_TYPE + ":\t" + s4 + "\n");
-            this.ertbDoc.AppendText(sSTIFFNESS_MODULUS + ":\tEref = " + s6 + " MPa\n");
+            this.ertbDoc.AppendText(sSOIL_TYPE + ":\t" + sSoilType + "\n");
+            this.ertbDoc.AppendText(sSTIFFNESS_MODULUS + ":\tEref = " + sEdef + " MPa\n");
             this.ertbDoc.AppendText("\n");
 
 
@@ -182,52 +175,52 @@ namespace IBridge
                 this.ertbDoc.SelectionFont = _oFontArial10Bold;
                 this.ertbDoc.AppendText(sFACTORS + " A, B, C, D" + "\n");
                 this.ertbDoc.AppendText(sPOINT + "\tA\tB\tC\tD\n");
-                this.ertbDoc.AppendText("1\t" + s12 + "\t" + s13 + "\t" + s14 + "\t" + s15 + "\t" + tabB + "\n");
+                this.ertbDoc.AppendText("1\t" + sA1 + "\t" + sB1 + "\t" + sC1 + "\t" + sD1 + "\t" + sTabB + "\n");
                 // These rows follow m_eDisplMode stored in the abutment result, while MGetCurveStr
                 // and the other point helpers read AActDisplMode. Translation lists points 1, 3T
                 // and z2, Rotation lists 1, 2R and z2, and Combination lists all four.
                 if (_eDisplMode != EDisplMode.Translation)
                 {
-                    this.ertbDoc.AppendText("2R\t" + s16 + "\t" + s17 + "\t" + s18 + "\t" + s19 + "\t" + tabB + "\n");
+                    this.ertbDoc.AppendText("2R\t" + sA2 + "\t" + sB2 + "\t" + sC2 + "\t" + sD2 + "\t" + sTabB + "\n");
                 }
                 if (_eDisplMode != EDisplMode.Rotation)
                 {
-                    this.ertbDoc.AppendText("3T\t" + s20 + "\t" + s21 + "\t" + s22 + "\t" + s23 + "\t" + tabB + "\n");
+                    this.ertbDoc.AppendText("3T\t" + sA3 + "\t" + sB3 + "\t" + sC3 + "\t" + sD3 + "\t" + sTabB + "\n");
                 } 
-                this.ertbDoc.AppendText("z2\t" + s24 + "\t" + s25 + "\t" + s26 + "\t" + s27 + "\t" + tabB + "\n");
+                this.ertbDoc.AppendText("z2\t" + sAz + "\t" + sBz + "\t" + sCz + "\t" + sDz + "\t" + sTabB + "\n");
                 this.ertbDoc.AppendText("\n");
 
                 this.ertbDoc.SelectionTabs = new int[] { 70, 530 };
                 this.ertbDoc.SelectionFont = _oFontArial10Bold;
                 this.ertbDoc.AppendText(sMODULI + " kh [MN/m3]" + "\n");
                 this.ertbDoc.AppendText(sPOINT + "\tkh" + "\n");
-                this.ertbDoc.AppendText("1\t" + s8 + "\t(" + sEQ + ". 3.3)\n");
+                this.ertbDoc.AppendText("1\t" + sKh1 + "\t(" + sEQ + ". 3.3)\n");
                 // For the kh moduli, Translation prints 1, 2T and 3T, and Rotation prints 1, 2R
                 // and 3R. Only Combination adds 2M and 3M. Each row keeps its own equation number,
                 // 3.3 to 3.9.
                 if (_eDisplMode != EDisplMode.Rotation)
                 {
-                    this.ertbDoc.AppendText("2T\t" + s28 + "\t(" + sEQ + ". 3.4)\n");
+                    this.ertbDoc.AppendText("2T\t" + sKh2T + "\t(" + sEQ + ". 3.4)\n");
                 }
                 if (_eDisplMode != EDisplMode.Translation)
                 {
-                    this.ertbDoc.AppendText("2R\t" + s30 + "\t(" + sEQ + ". 3.5)\n");
+                    this.ertbDoc.AppendText("2R\t" + sKh2R + "\t(" + sEQ + ". 3.5)\n");
                 }
                 if (_eDisplMode == EDisplMode.Combination)
                 {
-                    this.ertbDoc.AppendText("2M\t" + s29 + "\t(" + sEQ + ". 3.6)\n");
+                    this.ertbDoc.AppendText("2M\t" + sKh2M + "\t(" + sEQ + ". 3.6)\n");
                 }
                 if (_eDisplMode != EDisplMode.Rotation)
                 {
-                    this.ertbDoc.AppendText("3T\t" + s31 + "\t(" + sEQ + ". 3.7)\n");
+                    this.ertbDoc.AppendText("3T\t" + sKh3T + "\t(" + sEQ + ". 3.7)\n");
                 }
                 if (_eDisplMode != EDisplMode.Translation)
                 {
-                    this.ertbDoc.AppendText("3R\t" + s33 + "\t(" + sEQ + ". 3.8)\n");
+                    this.ertbDoc.AppendText("3R\t" + sKh3R + "\t(" + sEQ + ". 3.8)\n");
                 }
                 if (_eDisplMode == EDisplMode.Combination)
                 {
-                    this.ertbDoc.AppendText("3M\t" + s32 + "\t(" + sEQ + ". 3.9)\n");
+                    this.ertbDoc.AppendText("3M\t" + sKh3M + "\t(" + sEQ + ". 3.9)\n");
                 }
                 //z2 pridani mezery
                 this.ertbDoc.AppendText("\n");
@@ -238,7 +231,7 @@ namespace IBridge
                 this.ertbDoc.SelectionFont = _oFontArial10;
                 // z2 is printed in metres with equation 3.10 only among the intermediate results.
                 // The chart table below shows z2 again as the depth of point 2.
-                this.ertbDoc.AppendText(s11 + " m" + "\t(" + sEQ + ". 3.10)\n");
+                this.ertbDoc.AppendText(sZ2 + " m" + "\t(" + sEQ + ". 3.10)\n");
                 this.ertbDoc.AppendText("\n");
             }
 
@@ -247,18 +240,18 @@ namespace IBridge
             this.ertbDoc.SelectionFont = _oFontArial10Bold;
             // The caption comes from MGetCurveStr, so it names the curve of the current
             // displacement mode.
-            this.ertbDoc.AppendText(sABUTMENT_DISPLACEMENT_EXPLANATION + " kh - " + this.MGetCurveStr());
+            this.ertbDoc.AppendText(sMODULI_DISTRIBUTION + " kh - " + this.MGetCurveStr());
             this.ertbDoc.SelectionFont = _oFontArial10;
             this.ertbDoc.AppendText("\t(" + sFIG + ". 3.1)\n");
             this.ertbDoc.SelectionTabs = new int[] { 55, 140, 530 };
             this.ertbDoc.AppendText(sPOINT + "\tkh [MN/m3]\tz [m]\n");
             this.ertbDoc.SelectionTabs = new int[] { 70, 140, 530 };
             // The chart table has three points: point 1 at the top with z = 0, point 2 at depth
-            // z2, and point 3 at the full abutment height Ha. This is why s1 is reused here as a
+            // z2, and point 3 at the full abutment height Ha. This is why sHa is reused here as a
             // depth.
-            this.ertbDoc.AppendText("1\t" + s8 + "\t0.000\t(Tab. 3.1)\n");
-            this.ertbDoc.AppendText("2\t" + s9 + "\t" + s11 + "\t(Tab. 3.1)\n");
-            this.ertbDoc.AppendText("3\t" + s10 + "\t" + s1 + "\t(Tab. 3.1)\n");
+            this.ertbDoc.AppendText("1\t" + sKh1 + "\t0.000\t(Tab. 3.1)\n");
+            this.ertbDoc.AppendText("2\t" + sKh2 + "\t" + sZ2 + "\t(Tab. 3.1)\n");
+            this.ertbDoc.AppendText("3\t" + sKh3 + "\t" + sHa + "\t(Tab. 3.1)\n");
             this.ertbDoc.AppendText("\n");
 
             // The chart is drawn into a 300 x 340 pixel bitmap on a white background and put into
@@ -286,8 +279,7 @@ namespace IBridge
         /// </summary>
         public string MGetSoilTypeString()
         {
-            var s = this.m_oData.MGetActBackSoilTypeString();
-            return this.MGetString(s);
+            return this.MGetString(this.m_oData.MGetActBackSoilTypeString());
         }
 
         /// <summary>
@@ -310,7 +302,7 @@ namespace IBridge
             }
         }
 
-        public string MGetPoint3EqNoSrting()
+        public string MGetPoint3EqNoString()
         {
             var _eDisplMode = this.m_oData.AActDisplMode;
             if (_eDisplMode == EDisplMode.Translation)
@@ -348,27 +340,25 @@ namespace IBridge
         /// </summary>
         public string MGetCurveStr()
         {
-            var _eDispMode = this.m_oData.AActDisplMode;
-            string s, ss;
-            if (_eDispMode == EDisplMode.Translation)
+            var _eDisplMode = this.m_oData.AActDisplMode;
+            string sCurve, sMode;
+            if (_eDisplMode == EDisplMode.Translation)
             {
-                s = "Curve T";
-                ss = "Translation";
+                sCurve = "Curve T";
+                sMode = "Translation";
             }
-            else if (_eDispMode == EDisplMode.Rotation)
+            else if (_eDisplMode == EDisplMode.Rotation)
             {
-                s = "Curve R";
-                ss = "Rotation";
+                sCurve = "Curve R";
+                sMode = "Rotation";
             }
             else
             {
-                s = "Curve M";
-                ss = "Combination of Translation and Rotation";
+                sCurve = "Curve M";
+                sMode = "Combination of Translation and Rotation";
             }
 
-            var str = this.MGetString(s);
-            var strr = this.MGetString(ss);
-            return str + " (" + strr + ")";
+            return this.MGetString(sCurve) + " (" + this.MGetString(sMode) + ")";
         }
 
         /// <summary>
@@ -429,7 +419,7 @@ namespace IBridge
             var _bPrintNote1 = this.MGetBoolPrintNote1();
             var _bPrintNote2 = this.MGetBoolPrintNote2();
             this.ertbDoc.Font = _oFontArial10;
-            var SFileName_NoPATH_NoEXT = this.m_oData.MGetFileNameWithoutPathAndExtension();
+            var sFileName_NoPATH_NoEXT = this.m_oData.MGetFileNameWithoutPathAndExtension();
             var sFootName = this.m_oData.AActFootName;
             var sBf = this.m_oData.MGetActBfString();
             var sLf = this.m_oData.MGetActLfString();
@@ -440,7 +430,7 @@ namespace IBridge
             // The layer count fixes the size of every per-layer array below.
             var _iNLayers = _oLayersCalc.Count;
             var _vOutLayerLoc = new ELayerLoc[_iNLayers];
-            var _vsOutLoayerNo = new string[_iNLayers];
+            var _vsOutLayerNo = new string[_iNLayers];
             var _vsOutSoilClass = new string[_iNLayers];
             var _vsOutEdef = new string[_iNLayers];
             var _vsOutPois = new string[_iNLayers];
@@ -486,7 +476,7 @@ namespace IBridge
                 // The location is computed once per layer here and reused for every "---" decision
                 // in this row.
                 _vOutLayerLoc[i] = this.MGetLayerLoc(i);
-                _vsOutLoayerNo[i] = (i + 1).ToString();
+                _vsOutLayerNo[i] = (i + 1).ToString();
                 // The soil class is printed by its enum name and is not translated.
                 _vsOutSoilClass[i] = this.m_oData.AActLayersCalc[i].m_oSoil.m_eSoilClass.ToString();
                 _vsOutEdef[i] = this.m_oData.AActLayersCalc[i].m_oSoil.m_fEdef.ToString("F3", System.Globalization.CultureInfo.InvariantCulture);
@@ -531,7 +521,7 @@ namespace IBridge
             }
 
             // Nazvy
-            var sFOOTING_SETTLEMENT_MODULI_ADJUSTMENT_EXPLANATION = this.MGetString("Moduli of Subgrade Reaction on Footing");
+            var sFOOTING_SUBGRADE_REACTION_MODULI = this.MGetString("Moduli of Subgrade Reaction on Footing");
             var sPROJECT = this.MGetString("Project");
             var sFOOTING = this.MGetString("Footing");
             var sFOOTING_DATA = this.MGetString("Footing Data");
@@ -541,13 +531,13 @@ namespace IBridge
             var sSTRESS_HORIZONTAL = this.MGetString("Horizontal Stress");
             var sGROUND_WATER_LEVEL = this.MGetString("Ground Water Level");
             var sGWL_ABBR = this.MGetString("GWL");
-            var sSOIL_TYPE = this.MGetString("Subsoil");
+            var sSUBSOIL = this.MGetString("Subsoil");
             var sLAYER = this.MGetString("Layer");
             var sSOIL = this.MGetString("Soil");
             var sWATER = this.MGetString("Water");
             var sFACTORS = this.MGetString("Factors");
             var sSUBGRADE_REACTION_MODULUS = this.MGetString("Moduli of Subgrade Reaction");
-            var sSUBGRADE_REACTION_MODULUS_ISOTROPIC = this.MGetString("Assuming Homogenous Subsoil");
+            var sHOMOGENOUS_SUBSOIL = this.MGetString("Assuming Homogenous Subsoil");
             var sEQ = this.MGetString("Eq");
             var sDEPTH_OF_COMPRESSIBLE_SUBSOIL = this.MGetString("Depth of Compressible Subsoil");
             var sNOTE = this.MGetString("Note");
@@ -555,9 +545,9 @@ namespace IBridge
             var sNOTE_2_TEXT = this.MGetString("Note2Text");
             var sRELATIVE_DEPTH = this.MGetString("Relative Depths");
             var sRELATIVE_DISPLACEMENT = this.MGetString("Relative Displacements");
-            var sRELATIVE_DISPLACEMENT_PARTICULAR_LAYER = this.MGetString("for Particular Layers");
-            var sSUBGRADE_REACTION_MODULUS_TOTAL = this.MGetString("Total Moduli of Subgrade Reaction");
-            var sSUBGRADE_REACTION_MODULUS_TOTAL1 = this.MGetString("Total Modulus of Subgrade Reaction");
+            var sPARTICULAR_LAYERS = this.MGetString("for Particular Layers");
+            var sTOTAL_SUBGRADE_REACTION_MODULI = this.MGetString("Total Moduli of Subgrade Reaction");
+            var sTOTAL_SUBGRADE_REACTION_MODULUS = this.MGetString("Total Modulus of Subgrade Reaction");
             var sVERTICAL_DIRECTION = this.MGetString("Vertical Direction");
             var sHORIZONTAL_DIRECTION = this.MGetString("Horizontal Direction");
 
@@ -565,11 +555,11 @@ namespace IBridge
             // Tisk
             this.ertbDoc.SelectionFont = _oFontArial12Bold;
             this.ertbDoc.SelectionAlignment = HorizontalAlignment.Left;
-            this.ertbDoc.AppendText(sFOOTING_SETTLEMENT_MODULI_ADJUSTMENT_EXPLANATION + "\n");
+            this.ertbDoc.AppendText(sFOOTING_SUBGRADE_REACTION_MODULI + "\n");
             this.ertbDoc.AppendText("\n");
             this.ertbDoc.SelectionTabs = new int[] { 150 };
             this.ertbDoc.SelectionFont = _oFontArial10Bold;
-            this.ertbDoc.AppendText(sPROJECT + " :\t" + SFileName_NoPATH_NoEXT + "\n");
+            this.ertbDoc.AppendText(sPROJECT + " :\t" + sFileName_NoPATH_NoEXT + "\n");
             this.ertbDoc.SelectionFont = _oFontArial10Bold;
             this.ertbDoc.AppendText(sFOOTING + " :\t" + sFootName + "\n");
             this.ertbDoc.AppendText("\n");
@@ -583,12 +573,12 @@ namespace IBridge
             this.ertbDoc.AppendText("\n");
             this.ertbDoc.SelectionTabs = new int[] { 70, 130, 210, 270, 350, 420, 490, 555 };
             this.ertbDoc.SelectionFont = _oFontArial10Bold;
-            this.ertbDoc.AppendText(sSOIL_TYPE + "\n");
+            this.ertbDoc.AppendText(sSUBSOIL + "\n");
             this.ertbDoc.AppendText(sLAYER + "\t" + sSOIL + "\tEref [MPa]\tν [-]\tGref [MPa]\tHi [m]\tZt [m]\tZb [m]\t" + sWATER + "\n");
             this.ertbDoc.SelectionTabs = new int[] { 70, 140, 210, 280, 350, 420, 490, 560 };
             for (var i = 0; i < _iNLayers; i++)
             {
-                this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutSoilClass[i] + "\t" + _vsOutEdef[i] + "\t" + _vsOutPois[i] + "\t" + _vsOutGdef[i] + "\t" + _vsOutHi[i] + "\t" + _vsOutZt[i] + "\t" + _vsOutZb[i] + "\t" + _vsOutWater[i] + "\n");
+                this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutSoilClass[i] + "\t" + _vsOutEdef[i] + "\t" + _vsOutPois[i] + "\t" + _vsOutGdef[i] + "\t" + _vsOutHi[i] + "\t" + _vsOutZt[i] + "\t" + _vsOutZb[i] + "\t" + _vsOutWater[i] + "\n");
             }
             this.ertbDoc.AppendText("\n");
 
@@ -609,7 +599,7 @@ namespace IBridge
                         this.ertbDoc.AppendText(sLAYER + "\tK\tL\tM\tN" + "\n");
                         for (var i = 0; i < _iNLayers; i++)
                         {
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutK[i] + "\t" + _vsOutL[i] + "\t" + _vsOutM[i] + "\t" + _vsOutN[i] + "\t" + _vsOutTabsC[i] + "\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutK[i] + "\t" + _vsOutL[i] + "\t" + _vsOutM[i] + "\t" + _vsOutN[i] + "\t" + _vsOutTabsC[i] + "\n");
                         }
                         this.ertbDoc.AppendText("\n");
                     }
@@ -621,7 +611,7 @@ namespace IBridge
                         this.ertbDoc.AppendText(sLAYER + "\tP\tQ\tR\tS\tT\tU" + "\n");
                         for (var i = 0; i < _iNLayers; i++)
                         {
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutP[i] + "\t" + _vsOutQ[i] + "\t" + _vsOutR[i] + "\t" + _vsOutS[i] + "\t" + _vsOutT[i] + "\t" + _vsOutU[i] + "\t" + _vsOutTabsD[i] + "\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutP[i] + "\t" + _vsOutQ[i] + "\t" + _vsOutR[i] + "\t" + _vsOutS[i] + "\t" + _vsOutT[i] + "\t" + _vsOutU[i] + "\t" + _vsOutTabsD[i] + "\n");
                         }
                         this.ertbDoc.AppendText("\n");
                     }
@@ -637,7 +627,7 @@ namespace IBridge
                         this.ertbDoc.AppendText(sLAYER + "\tWz\tWx" + "\n");
                         for (var i = 0; i < _iNLayers; i++)
                         {
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutWz[i] + "\t" + _vsOutWx[i] + "\t(Tab. E.1)\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutWz[i] + "\t" + _vsOutWx[i] + "\t(Tab. E.1)\n");
                         }
                     }
                     else if (_bPrintFootVertRes && !_bPrintFootHorRes)
@@ -648,7 +638,7 @@ namespace IBridge
                         {
                             // The double tab steps over the empty second column at 140, so "(Tab.
                             // E.1)" still lands at 515.
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutWz[i] + "\t\t(Tab. E.1)\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutWz[i] + "\t\t(Tab. E.1)\n");
                         }
                     }
                     else if (!_bPrintFootVertRes)
@@ -659,7 +649,7 @@ namespace IBridge
                             this.ertbDoc.AppendText(sLAYER + "\tWx" + "\t" + "\n");
                             for (var i = 0; i < _iNLayers; i++)
                             {
-                                this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutWx[i] + "\t\t(Tab. E.1)\n");
+                                this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutWx[i] + "\t\t(Tab. E.1)\n");
                             }
                         }
 
@@ -670,31 +660,31 @@ namespace IBridge
                     this.ertbDoc.SelectionFont = _oFontArial10Bold;
                     if (_bPrintFootVertRes && _bPrintFootHorRes)
                     {
-                        this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kz, kx [MN/m3] (" + sSUBGRADE_REACTION_MODULUS_ISOTROPIC + ")\n");
+                        this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kz, kx [MN/m3] (" + sHOMOGENOUS_SUBSOIL + ")\n");
                         this.ertbDoc.AppendText(sLAYER + "\tkz\tkx\n");
                         for (var i = 0; i < _iNLayers; i++)
                         {
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutKz[i] + "\t" + _vsOutKx[i] + "\t" + "(" + sEQ + ". 4.1, 4.2)\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutKz[i] + "\t" + _vsOutKx[i] + "\t" + "(" + sEQ + ". 4.1, 4.2)\n");
                         }
                     }
                     else if (_bPrintFootVertRes && !_bPrintFootHorRes)
                     {
-                        this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kz [MN/m3] (" + sSUBGRADE_REACTION_MODULUS_ISOTROPIC + ")\n");
+                        this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kz [MN/m3] (" + sHOMOGENOUS_SUBSOIL + ")\n");
                         this.ertbDoc.AppendText(sLAYER + "\tkz" + "\t" + "\n");
                         for (var i = 0; i < _iNLayers; i++)
                         {
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutKz[i] + "\t" + "\t" + "(" + sEQ + ". 4.1)\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutKz[i] + "\t" + "\t" + "(" + sEQ + ". 4.1)\n");
                         }
                     }
                     else if (!_bPrintFootVertRes)
                     {
                         if (_bPrintFootHorRes)
                         {
-                            this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kx [MN/m3] (" + sSUBGRADE_REACTION_MODULUS_ISOTROPIC + ")\n");
+                            this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kx [MN/m3] (" + sHOMOGENOUS_SUBSOIL + ")\n");
                             this.ertbDoc.AppendText(sLAYER + "\tkx" + "\t" + "\n");
                             for (var i = 0; i < _iNLayers; i++)
                             {
-                                this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutKx[i] + "\t" + "\t" + "(" + sEQ + ". 4.2)\n");
+                                this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutKx[i] + "\t" + "\t" + "(" + sEQ + ". 4.2)\n");
                             }
                         }
                     }
@@ -706,7 +696,7 @@ namespace IBridge
                     this.ertbDoc.AppendText(sLAYER + "\tHs" + "\n");
                     for (var i = 0; i < _iNLayers; i++)
                     {
-                        this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutHs[i] + "\t" + _vsOutConditionForHs[i] + "\t(Tab. F.1)\n");
+                        this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutHs[i] + "\t" + _vsOutConditionForHs[i] + "\t(Tab. F.1)\n");
                     }
                     // Notes are printed only when some layer is Partly (Note 1) or Outside (Note
                     // 2), matching the marks MGetHsComment puts in the comment column.
@@ -726,7 +716,7 @@ namespace IBridge
                     this.ertbDoc.AppendText(sLAYER + "\tZrt\tZrb" + "\n");
                     for (var i = 0; i < _iNLayers; i++)
                     {
-                        this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutZrt[i] + "\t" + _vsOutZrb[i] + "\t" + _vsOutEqZr[i] + "\n");
+                        this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutZrt[i] + "\t" + _vsOutZrb[i] + "\t" + _vsOutEqZr[i] + "\n");
                     }
                     this.ertbDoc.AppendText("\n");
 
@@ -738,7 +728,7 @@ namespace IBridge
                         this.ertbDoc.AppendText(sLAYER + "\tUrtz\tUrbz\tUrtx\tUrbx" + "\n");
                         for (var i = 0; i < _iNLayers; i++)
                         {
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutUrtz[i] + "\t" + _vsOutUrbz[i] + "\t" + _vsOutUrtx[i] + "\t" + _vsOutUrbx[i] + "\t" + _vsOutFig[i] + "\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutUrtz[i] + "\t" + _vsOutUrbz[i] + "\t" + _vsOutUrtx[i] + "\t" + _vsOutUrbx[i] + "\t" + _vsOutFig[i] + "\n");
                         }
                     }
                     else if (_bPrintFootVertRes && !_bPrintFootHorRes)
@@ -749,7 +739,7 @@ namespace IBridge
                         {
                             // Three tabs step over the empty columns at 210 and 280, so the figure
                             // reference stays at 515.
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutUrtz[i] + "\t" + _vsOutUrbz[i] + "\t\t\t" + _vsOutFig[i] + "\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutUrtz[i] + "\t" + _vsOutUrbz[i] + "\t\t\t" + _vsOutFig[i] + "\n");
                         }
                     }
                     else if (!_bPrintFootVertRes)
@@ -760,7 +750,7 @@ namespace IBridge
                             this.ertbDoc.AppendText(sLAYER + "\tUrtx\tUrbx" + "\t\t" + "\n");
                             for (var i = 0; i < _iNLayers; i++)
                             {
-                                this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutUrtx[i] + "\t" + _vsOutUrbx[i] + "\t\t\t" + _vsOutFig[i] + "\n");
+                                this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutUrtx[i] + "\t" + _vsOutUrbx[i] + "\t\t\t" + _vsOutFig[i] + "\n");
                             }
                         }
                     }
@@ -770,31 +760,31 @@ namespace IBridge
                     this.ertbDoc.SelectionFont = _oFontArial10Bold;
                     if (_bPrintFootVertRes && _bPrintFootHorRes)
                     {
-                        this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kzi, kxi [MN/m3] (" + sRELATIVE_DISPLACEMENT_PARTICULAR_LAYER + ")\n");
+                        this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kzi, kxi [MN/m3] (" + sPARTICULAR_LAYERS + ")\n");
                         this.ertbDoc.AppendText(sLAYER + "\tkzi\tkxi" + "\n");
                         for (var i = 0; i < _iNLayers; i++)
                         {
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutKzi[i] + "\t" + _vsOutKxi[i] + "\t" + _vsOutEq[i] + "\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutKzi[i] + "\t" + _vsOutKxi[i] + "\t" + _vsOutEq[i] + "\n");
                         }
                     }
                     else if (_bPrintFootVertRes && !_bPrintFootHorRes)
                     {
-                        this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kzi [MN/m3] (" + sRELATIVE_DISPLACEMENT_PARTICULAR_LAYER + ")\n");
+                        this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kzi [MN/m3] (" + sPARTICULAR_LAYERS + ")\n");
                         this.ertbDoc.AppendText(sLAYER + "\tkzi" + "\t" + "\n");
                         for (var i = 0; i < _iNLayers; i++)
                         {
-                            this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutKzi[i] + "\t\t" + _vsOutEq[i] + "\n");
+                            this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutKzi[i] + "\t\t" + _vsOutEq[i] + "\n");
                         }
                     }
                     else if (!_bPrintFootVertRes)
                     {
                         if (_bPrintFootHorRes)
                         {
-                            this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kxi [MN/m3] (" + sRELATIVE_DISPLACEMENT_PARTICULAR_LAYER + ")\n");
+                            this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS + " kxi [MN/m3] (" + sPARTICULAR_LAYERS + ")\n");
                             this.ertbDoc.AppendText(sLAYER + "\tkxi" + "\t" + "\n");
                             for (var i = 0; i < _iNLayers; i++)
                             {
-                                this.ertbDoc.AppendText(_vsOutLoayerNo[i] + "\t" + _vsOutKxi[i] + "\t\t" + _vsOutEq[i] + "\n");
+                                this.ertbDoc.AppendText(_vsOutLayerNo[i] + "\t" + _vsOutKxi[i] + "\t\t" + _vsOutEq[i] + "\n");
                             }
                         }
                     }
@@ -808,20 +798,20 @@ namespace IBridge
             this.ertbDoc.SelectionFont = _oFontArial10Bold;
             if (_bPrintFootVertRes && _bPrintFootHorRes)
             {
-                this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS_TOTAL + " kzs, kxs" + "\n");
+                this.ertbDoc.AppendText(sTOTAL_SUBGRADE_REACTION_MODULI + " kzs, kxs" + "\n");
                 this.ertbDoc.AppendText(sVERTICAL_DIRECTION + ":\tkzs = " + sKzs + " MN/m3\t(" + sEQ + ". 4.4)\n");
                 this.ertbDoc.AppendText(sHORIZONTAL_DIRECTION + ":\tkxs = " + sKxs + " MN/m3\t(" + sEQ + ". 4.5)\n");
             }
             else if (_bPrintFootVertRes && !_bPrintFootHorRes)
             {
-                this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS_TOTAL1 + " kzs" + "\n");
+                this.ertbDoc.AppendText(sTOTAL_SUBGRADE_REACTION_MODULUS + " kzs" + "\n");
                 this.ertbDoc.AppendText(sVERTICAL_DIRECTION + ":\tkzs = " + sKzs + " MN/m3\t(" + sEQ + ". 4.4)\n");
             }
             else if (!_bPrintFootVertRes)
             {
                 if (_bPrintFootHorRes)
                 {
-                    this.ertbDoc.AppendText(sSUBGRADE_REACTION_MODULUS_TOTAL1 + " kxs" + "\n");
+                    this.ertbDoc.AppendText(sTOTAL_SUBGRADE_REACTION_MODULUS + " kxs" + "\n");
                     this.ertbDoc.AppendText(sHORIZONTAL_DIRECTION + ":\tkxs = " + sKxs + " MN/m3\t(" + sEQ + ". 4.5)\n");
                 }
             }
@@ -902,17 +892,17 @@ namespace IBridge
 
         public string MGetWaterString(int i)
         {
-            string strr;
+            string sWater;
             var _bWater = this.m_oData.AActLayersCalc[i].m_bWater;
             if (_bWater)
             {
-                strr = "Yes";
+                sWater = "Yes";
             }
             else
             {
-                strr = "No";
+                sWater = "No";
             }
-            return this.MGetString(strr);
+            return this.MGetString(sWater);
         }
 
         /// <summary>
