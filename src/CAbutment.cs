@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using System.Collections.Generic;
 using System.Runtime.Serialization;
-using ExtendedRichTextBox;
 
 namespace IBridge
 {
@@ -223,12 +221,12 @@ namespace IBridge
             float D = MGetFactor(ePoint, EFactor.D);
             float fEdef = m_oBackfill.m_fEdef;
 
-            float fHk = A * fEdef * m_fUt / 10000 + B * fEdef / 100 + C * m_fUt / 100 + D;
+            float fKh = A * fEdef * m_fUt / 10000 + B * fEdef / 100 + C * m_fUt / 100 + D;
             // Side effect: the factors used are stored in the results for the given point, so
             // every call overwrites the previously saved set.
             MSaveFactorsInResults(ePoint, A, B, C, D);
 
-            return fHk;
+            return fKh;
         }
 
 
@@ -285,8 +283,7 @@ namespace IBridge
             float[] afHa = new float[] { };
             float[] afTableLine = new float[] { };
             MGetVectors(ePoint, eFactor, ref afHa, ref afTableLine);
-            float fHa = CMethods.SGetFunctValue(ref afHa, ref afTableLine, m_fHa);
-            return fHa;
+            return CMethods.SGetFunctValue(ref afHa, ref afTableLine, m_fHa);
         }
 
 

@@ -463,8 +463,7 @@ namespace IBridge
             // When there is no backslash, LastIndexOf returns -1, so Substring(0) returns the
             // whole string unchanged.
             int index = APathAndFileName.LastIndexOf("\\");
-            string sName = APathAndFileName.Substring(index + 1);
-            return sName;
+            return APathAndFileName.Substring(index + 1);
         }
         public string MGetFileNameWithoutPathAndExtension()
         {
@@ -478,7 +477,7 @@ namespace IBridge
         #endregion
         //------------end of region
 
-        #region Hortogrpahic functions
+        #region Graphic functions
         /// <summary>
         /// Paints in the given bitmap the Kh graph corrsponding to the actual
         /// abutment data. If no results is calculated or if the results are not 
@@ -606,8 +605,8 @@ namespace IBridge
             
             // The axis titles go beside the arrow tips. The Kh value labels sit 5 px above the top
             // axis at their x positions.
-            Point ptkh = new Point(ptBLvert.X + 10, ptBLvert.Y);
-            Point ptz = new Point(ptTRhord.X - 15, ptTRhord.Y + 10);
+            Point ptz = new Point(ptBLvert.X + 10, ptBLvert.Y);
+            Point ptkh = new Point(ptTRhord.X - 15, ptTRhord.Y + 10);
             Point ptkN = new Point(ptTRhord.X - 15, ptTRhord.Y + 20);
             Point ptHa = new Point(ptTL.X - 5, ptTL.Y - 5);
             Point ptKh1a = new Point(ptTopHord.X, ptTopHord.Y - 5);
@@ -616,10 +615,8 @@ namespace IBridge
             Point ptZk = new Point(ptLHor.X - 5, ptLHor.Y);
             Point ptHak = new Point(ptBL.X - 5, ptBL.Y);
 
-            // The names are swapped against their contents. sKhsymbol holds the depth title and sZ
-            // holds the Kh title. Only the drawn text matters.
-            string sKhsymbol = "z [m]";
-            string sZ = "kh";
+            string sZ = "z [m]";
+            string sKh = "kh";
             string sKN = "[MN/m3]";
             string sHa = "0";
             string sKh1 = MGetActKh1String();
@@ -661,8 +658,8 @@ namespace IBridge
                 oSFKh3 = oSFCF;
             }
 
-            grf.DrawString(sKhsymbol, oLabF, oLabBr, ptkh, oSFFF);
-            grf.DrawString(sZ, oLabF, oLabBr, ptz, oSFCP );
+            grf.DrawString(sZ, oLabF, oLabBr, ptz, oSFFF);
+            grf.DrawString(sKh, oLabF, oLabBr, ptkh, oSFCP );
             grf.DrawString(sKN, oLabF, oLabBr, ptkN, oSFCP);
             grf.DrawString(sHa, oLabF, oLabBr, ptHa, oSFPP);
             grf.DrawString(sKh1, oLabF, oLabBr, ptKh1a, oSFKh1);
@@ -734,12 +731,12 @@ namespace IBridge
             int iBotTop = iTop + (int)(iHeight * 0.25);//Bottom leg of top h shape
             int iBotBot = iBotTop + (int)(iHeight * 0.15);//Bottom leg of bottom h shape
             int iHead = (int)(iHeight * 0.02);//Wood head
-            // The name says centre, but this is the drawing width between the side margins.
-            // Halving it and adding iLeft gives the middle x, which is 245 for 500 px.
-            int iCenter = iWidth - iLeft - iRight;//Center line
+            // The drawing width between the side margins. Halving it and adding iLeft gives the
+            // middle x, which is 245 for 500 px.
+            int iInnerWidth = iWidth - iLeft - iRight;
 
             //points of the h shape
-            Point ptHtM = new Point(iLeft + iCenter / 2, iTop);//Head Top Middle
+            Point ptHtM = new Point(iLeft + iInnerWidth / 2, iTop);//Head Top Middle
             Point ptHtL = new Point(iLeft, ptHtM.Y);//Head Top Left
             Point ptHtR = new Point(iWidth - iRight, ptHtM.Y);//Head Top Right
             Point ptHML = new Point(ptHtM.X, iBotTop);//Head Mid
@@ -816,9 +813,9 @@ namespace IBridge
             MDrawArrow(ptArrowH1End, EOrientation.Down, iArrowSv,grf,penSubsT);
 
             //horizontal load arrows, fx
-            MDrawArrow(ptArrowH1lH, EOrientation.Right, (int)(iTotWidth / 4),grf,penSubsT);
-            MDrawArrow(ptArrowH2Cent, EOrientation.Right, (int)(iTotWidth / 4), grf, penSubsT);
-            MDrawArrow(ptArrowH2Right, EOrientation.Right, (int)(iTotWidth / 4), grf, penSubsT);
+            MDrawArrow(ptArrowH1lH, EOrientation.Right, iTotWidth / 4,grf,penSubsT);
+            MDrawArrow(ptArrowH2Cent, EOrientation.Right, iTotWidth / 4, grf, penSubsT);
+            MDrawArrow(ptArrowH2Right, EOrientation.Right, iTotWidth / 4, grf, penSubsT);
 
             // The Bf dimension sits 14 px above the fx band. Two end ticks are joined by a line,
             // with arrows pointing outward from it.
@@ -841,8 +838,8 @@ namespace IBridge
             //Fill some figures
             HatchBrush oHatchBrush = new HatchBrush(HatchStyle.BackwardDiagonal, Color.Silver, Color.Transparent);
             // Only the i-th layer band and a 7 px strip under the base are hatched.
-            grf.FillRectangle(oHatchBrush, ptHBL.X, ptHBL.Y, iCenter, iBotBot - iBotTop);//layer
-            grf.FillRectangle(oHatchBrush, ptTBL.X, ptTBL.Y, iCenter, 7);//bottom
+            grf.FillRectangle(oHatchBrush, ptHBL.X, ptHBL.Y, iInnerWidth, iBotBot - iBotTop);//layer
+            grf.FillRectangle(oHatchBrush, ptTBL.X, ptTBL.Y, iInnerWidth, 7);//bottom
             //   -dimension of the footing length
             Point ptLf = new Point(ptArrowTopHRight.X + 60, ptArrowTopHRight.Y - 30);
             grf.DrawLine(penSubsT, ptArrowTopHRight, ptLf);//diag arrow line 
