@@ -2187,8 +2187,7 @@ try {
 	oProcess.Start();
 }
 catch {
-	MessageBox.Show("Unable to open file " + sExecDir +
-		"\\manual_ibridge_en.pdf", "Error", MessageBoxButtons.OK,
+	MessageBox.Show("Unable to open file " + sPDFFile, "Error", MessageBoxButtons.OK,
 		MessageBoxIcon.Exclamation);
 }
 }
@@ -2204,8 +2203,7 @@ try {
 	oProcess.Start();
 }
 catch {
-	MessageBox.Show("Unable to open file " + sExecDir +
-		"\\integral_bridges_soil-structure_interaction.pdf", "Error",
+	MessageBox.Show("Unable to open file " + sPDFFile, "Error",
 		MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 }
 }
@@ -2521,7 +2519,7 @@ wndDoc.ShowDialog();
 //############################ dataFoundLayers ##########################
 //#######################################################################
 public void MgrdAddItemsToComboBoxColumn() {
-((DataGridViewComboBoxColumn)grdSubSoil.Columns[0]).Items.AddRange(
+clmSoil.Items.AddRange(
 	ESoilClass.SW.ToString(), ESoilClass.SP.ToString(),
 	ESoilClass.SF.ToString(), ESoilClass.SM.ToString(), ESoilClass.SC.ToString(),
 	ESoilClass.GW.ToString(), ESoilClass.GP.ToString(),
@@ -2554,35 +2552,35 @@ grdSubSoil.Rows.Add();
 // Row numbers shown in the header are one-based.
 grdSubSoil.Rows[iRow].HeaderCell.Value = (iRow + 1).ToString();
 
-grdSubSoil[0, iRow].ReadOnly = false;
-grdSubSoil[0, iRow].Style.BackColor = SystemColors.Window;
+grdSubSoil[clmSoil.Index, iRow].ReadOnly = false;
+grdSubSoil[clmSoil.Index, iRow].Style.BackColor = SystemColors.Window;
 
-grdSubSoil[1, iRow].ReadOnly = false;
-grdSubSoil[1, iRow].Style.BackColor = SystemColors.Window;
+grdSubSoil[clmEdef.Index, iRow].ReadOnly = false;
+grdSubSoil[clmEdef.Index, iRow].Style.BackColor = SystemColors.Window;
 
-grdSubSoil[2, iRow].ReadOnly = false;
-grdSubSoil[2, iRow].Style.BackColor = SystemColors.Window;
+grdSubSoil[clmMi.Index, iRow].ReadOnly = false;
+grdSubSoil[clmMi.Index, iRow].Style.BackColor = SystemColors.Window;
 
-// Columns 3, 5 and 6 (Gref, Zt, Zb) hold computed values, so they are read-only and grey.
-grdSubSoil[3, iRow].ReadOnly = true;
-grdSubSoil[3, iRow].Style.BackColor = Color.Gainsboro;
+// The Gref, Zt and Zb columns hold computed values, so they are read-only and grey.
+grdSubSoil[clmGdef.Index, iRow].ReadOnly = true;
+grdSubSoil[clmGdef.Index, iRow].Style.BackColor = Color.Gainsboro;
 
-grdSubSoil[4, iRow].ReadOnly = false;
-grdSubSoil[4, iRow].Style.BackColor = SystemColors.Window;
+grdSubSoil[clmHi.Index, iRow].ReadOnly = false;
+grdSubSoil[clmHi.Index, iRow].Style.BackColor = SystemColors.Window;
 
-grdSubSoil[5, iRow].ReadOnly = true;
-grdSubSoil[5, iRow].Style.BackColor = Color.Gainsboro;
+grdSubSoil[clmZt.Index, iRow].ReadOnly = true;
+grdSubSoil[clmZt.Index, iRow].Style.BackColor = Color.Gainsboro;
 
-grdSubSoil[6, iRow].ReadOnly = true;
-grdSubSoil[6, iRow].Style.BackColor = Color.Gainsboro;
+grdSubSoil[clmZb.Index, iRow].ReadOnly = true;
+grdSubSoil[clmZb.Index, iRow].Style.BackColor = Color.Gainsboro;
 
-grdSubSoil[0, iRow].Value = m_oData.MGetActSubSoilClassString(iRow);
-grdSubSoil[1, iRow].Value = m_oData.MGetActSubEdefString(iRow);
-grdSubSoil[2, iRow].Value = m_oData.MGetActSubPoisString(iRow);
-grdSubSoil[3, iRow].Value = m_oData.MGetActSubGdefString(iRow);
-grdSubSoil[4, iRow].Value = m_oData.MGetActSubHiString(iRow);
-grdSubSoil[5, iRow].Value = m_oData.MGetActSubZtString(iRow);
-grdSubSoil[6, iRow].Value = m_oData.MGetActSubZbString(iRow);
+grdSubSoil[clmSoil.Index, iRow].Value = m_oData.MGetActSubSoilClassString(iRow);
+grdSubSoil[clmEdef.Index, iRow].Value = m_oData.MGetActSubEdefString(iRow);
+grdSubSoil[clmMi.Index, iRow].Value = m_oData.MGetActSubPoisString(iRow);
+grdSubSoil[clmGdef.Index, iRow].Value = m_oData.MGetActSubGdefString(iRow);
+grdSubSoil[clmHi.Index, iRow].Value = m_oData.MGetActSubHiString(iRow);
+grdSubSoil[clmZt.Index, iRow].Value = m_oData.MGetActSubZtString(iRow);
+grdSubSoil[clmZb.Index, iRow].Value = m_oData.MGetActSubZbString(iRow);
 }
 //#######################################################################
 
@@ -2680,17 +2678,17 @@ if( iRow > m_oData.AActLayersCount - 1 )
 // are rewritten in their formatted form.
 if( eCol == EGrdColumn.Edef ) {
 	m_oData.AActLayers[iRow].m_oSoil.MSetGdef();
-	grdSubSoil[1, iRow].Value =
+	grdSubSoil[clmEdef.Index, iRow].Value =
 		m_oData.MGetActSubEdefString(iRow);
-	grdSubSoil[3, iRow].Value =
+	grdSubSoil[clmGdef.Index, iRow].Value =
 		m_oData.MGetActSubGdefString(iRow);
 	}
 
 if( eCol == EGrdColumn.Pois ) {
 	m_oData.AActLayers[iRow].m_oSoil.MSetGdef();
-	grdSubSoil[2, iRow].Value =
+	grdSubSoil[clmMi.Index, iRow].Value =
 		m_oData.MGetActSubPoisString(iRow);
-	grdSubSoil[3, iRow].Value =
+	grdSubSoil[clmGdef.Index, iRow].Value =
 		m_oData.MGetActSubGdefString(iRow);
 	}
 
@@ -2699,11 +2697,11 @@ if( eCol == EGrdColumn.Pois ) {
 if( eCol == EGrdColumn.Hi ) {
 	m_oData.AActFoot.MSetAllZtZb();
 	for( int i = 0; i < m_oData.AActLayersCount; i++ ) {
-		grdSubSoil[4, i].Value =
+		grdSubSoil[clmHi.Index, i].Value =
 			m_oData.MGetActSubHiString(i);
-		grdSubSoil[5, i].Value =
+		grdSubSoil[clmZt.Index, i].Value =
 			m_oData.MGetActSubZtString(i);
-		grdSubSoil[6, i].Value =
+		grdSubSoil[clmZb.Index, i].Value =
 			m_oData.MGetActSubZbString(i);
 		}
 	}
@@ -2716,9 +2714,9 @@ if( eCol == EGrdColumn.Hi ) {
 private void grdSubSoil_RowHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
 int iRow         = e.RowIndex;
 
-// Insert and delete read the row from CurrentCell, so it is moved to the clicked row. Column 6 is
-// read-only, so selecting it puts no value into edit.
-grdSubSoil.CurrentCell    = grdSubSoil[6, iRow];
+// Insert and delete read the row from CurrentCell, so it is moved to the clicked row. The Zb column
+// is read-only, so selecting it puts no value into edit.
+grdSubSoil.CurrentCell    = grdSubSoil[clmZb.Index, iRow];
 grdSubSoil.Rows[iRow].Selected    = true;
 
 //******* Проверка, является ли данная строка рабочей или нет. *******
@@ -2761,7 +2759,7 @@ private void grdSubSoil_MouseDown(object sender, MouseEventArgs e) {
 int  iMouseX     = e.Location.X;
 //***** Смещение границ столбца почв (column 0) ******
 if( iMouseX < grdSubSoil.RowHeadersWidth ||
-	iMouseX > grdSubSoil.RowHeadersWidth + grdSubSoil.Columns[0].Width ) {
+	iMouseX > grdSubSoil.RowHeadersWidth + clmSoil.Width ) {
 		//************************* Скрыть кнопку *************************
 		clmSoil.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
 		return;
@@ -2777,10 +2775,10 @@ private void MmncRowHeaderSetItems(int iRow) { //отобразить или с�
 // Delete is hidden on the blank row after the layers, and when only one layer is left, so this
 // menu never empties the list.
 if( (iRow == m_oData.AActLayersCount ) || ( m_oData.AActLayersCount == 1 ) ) {
-	mncRowHeader.Items[1].Visible = false;
+	mniDeleteLayer.Visible = false;
 	return;
 	}
-mncRowHeader.Items[1].Visible = true;
+mniDeleteLayer.Visible = true;
 }
 
 //#######################################################################
@@ -3044,9 +3042,8 @@ public void MtrvUpdateNodesColors() {
 private void MtrvSetNodesBlack(TreeNodeCollection trcNodeCollection) {
 	foreach( TreeNode oItem in trcNodeCollection ) {
 		oItem.ForeColor          = Color.Black;
-		TreeNodeCollection  trvNodes = oItem.Nodes;
 		// Recursion reaches nodes at every depth.
-		MtrvSetNodesBlack(trvNodes);
+		MtrvSetNodesBlack(oItem.Nodes);
 	}
 }
 //##################################################################################
@@ -3141,7 +3138,7 @@ private void MmncTreeSetItems(string sTag) {
 	if( sTag == "Abutments" ) {
 		mniNewAbutment.Visible               = true;
 		//********** Если id больше 0, значит существует аббатмент. **********
-		mniDeleteAllAbutments.Visible        = m_oData.AActAbutIndex < 0 ? false : true;
+		mniDeleteAllAbutments.Visible        = m_oData.AActAbutIndex >= 0;
 
 		return;
 	}
@@ -3149,21 +3146,21 @@ private void MmncTreeSetItems(string sTag) {
 	if( sTag == "Footings" ) {
 		mniNewFooting.Visible                = true;
 		//********** Если id больше 0, значит существует фундамент. **********
-		mniDeleteAllFootings.Visible  = m_oData.AActFootIndex < 0 ? false : true;
+		mniDeleteAllFootings.Visible  = m_oData.AActFootIndex >= 0;
 
 		return;
 	}
 	//*********************************************************************
 	if( sTag == "Abutment" ) {
 		// Delete is offered only while an abutment is active.
-		mniDelete.Visible                    = m_oData.AActAbutIndex < 0 ? false : true;
+		mniDelete.Visible                    = m_oData.AActAbutIndex >= 0;
 		mniRename.Visible                    = true;
 
 		return;
 	}
 	//*********************************************************************
 	if( sTag == "Footing" ) {
-		mniDelete.Visible                    = m_oData.AActFootIndex < 0 ? false : true;
+		mniDelete.Visible                    = m_oData.AActFootIndex >= 0;
 		mniRename.Visible                    = true;
 	}
 }
