@@ -1,7 +1,5 @@
 using System;
-using System.Windows.Forms;
 using System.Runtime.Serialization;
-using ExtendedRichTextBox;
 
 namespace IBridge
 {

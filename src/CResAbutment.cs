@@ -1,5 +1,4 @@
 using System;
-using System.Drawing.Imaging;
 using System.Runtime.Serialization;
 
 namespace IBridge
@@ -42,15 +41,15 @@ namespace IBridge
         public float m_fCz;            // cz - вершина хвостовой части забутовки 
         public float m_fDz;            // dz - верх забутовочного треуг-ка на стыке с лицевой частью забутовки, верх лиц подпорной стенки 
         /// <summary>
-        /// The six crest values come in pairs per parapet: T transverse, R thrust, M overturning
-        /// moment, with Kh2 for the front and Kh3 for the rear.
+        /// Kh2 and Kh3 for each displacement mode: T translation, R rotation and M their
+        /// combination, as CAbutment.MCalculate works them out.
         /// </summary>
-        public float m_fKh2T;          //поперечная горизонтальная сила, действующая на гребень фронтального парапета
-        public float m_fKh2R;          //распорная горизонтальная сила, действующая на гребень фронтального парапета
-        public float m_fKh2M;          //опрокидывающий момент, действующий на гребень фронтального парапета
-        public float m_fKh3T;          //поперечная горизонтальная сила, действующая на гребень тылового парапета
-        public float m_fKh3R;          //распорная горизонтальная сила, действующая на гребень тылового парапета
-        public float m_fKh3M;          //опрокидывающий момент, действующий на гребень тылового парапета
+        public float m_fKh2T;
+        public float m_fKh2R;
+        public float m_fKh2M;
+        public float m_fKh3T;
+        public float m_fKh3R;
+        public float m_fKh3M;
 
         /// <summary>
         /// Only the flag is set; every float stays 0 until the results are calculated.
